@@ -3,12 +3,9 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Sitecore;
-using Sitecore.Configuration;
 using Sitecore.Data;
-using Sitecore.Data.Fields;
 using Sitecore.Data.Items;
 using Sitecore.Mvc.Presentation;
-using Sitecore.Sites;
 using Sitecore.Web.UI.WebControls;
 using LearningSitecore.Feature.BasicContent.Models;
 

@@ -6,15 +6,12 @@ using System.Web;
 using System.Web.Mvc;
 using LearningSitecore.Feature.BasicContent.Models;
 using Sitecore;
-using Sitecore.Configuration;
 using Sitecore.ContentSearch;
 using Sitecore.ContentSearch.Linq;
 using Sitecore.ContentSearch.Linq.Utilities;
 using Sitecore.ContentSearch.SearchTypes;
 using Sitecore.Data;
-using Sitecore.Data.Fields;
 using Sitecore.Data.Items;
-using Sitecore.Sites;
 
 namespace LearningSitecore.Feature.BasicContent.Controllers
 {
@@ -34,7 +31,7 @@ namespace LearningSitecore.Feature.BasicContent.Controllers
                 itemModel.TotalPageCount = 0;
                 if (SearchResults != null)
                 {
-                    itemModel.TotalPageCount = SearchResults.Count() / 100;
+                    itemModel.TotalPageCount = (SearchResults.Count() + 99) / 100;
                     foreach (var value in SearchResults.Take(100))
                     {
                         itemModel.itemNameCollection.Add(value.Document.Name);

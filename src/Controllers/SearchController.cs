@@ -6,14 +6,11 @@ using System.Web;
 using System.Web.Mvc;
 using LearningSitecore.Feature.BasicContent.Models;
 using Sitecore;
-using Sitecore.Configuration;
 using Sitecore.ContentSearch;
 using Sitecore.ContentSearch.Linq;
 using Sitecore.ContentSearch.Linq.Utilities;
 using Sitecore.Data;
-using Sitecore.Data.Fields;
 using Sitecore.Data.Items;
-using Sitecore.Sites;
 using Sitecore.Mvc.Presentation;
 
 namespace LearningSitecore.Feature.BasicContent.Controllers
