@@ -23,7 +23,7 @@ namespace Sitecore.ContentSearch
     {
         public IQueryable<T> GetQueryable<T>() where T : new()
         {
-            return Context.Database.Items.Select(Document<T>).ToList().AsQueryable();
+            return Context.Database.Items.Select(Document<T>).AsQueryable();
         }
 
         private static T Document<T>(Item item) where T : new()
