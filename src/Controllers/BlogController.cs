@@ -42,13 +42,13 @@ namespace LearningSitecore.Feature.BasicContent.Controllers
             }
             var _dataSource = Context.Database.Items.GetItem(Id);
 
-            var _blogListModel = new BlogDetailModel();
-            _blogListModel.Id = Id;
-            _blogListModel.Title = _dataSource["Title"];
-            _blogListModel.Body = _dataSource["Body"];
-            _blogListModel.Author = _dataSource["Author"];
-            _blogListModel.Date = _dataSource["Date"];
-            return View("~/Views/Blog/Detail.cshtml", _blogListModel);
+            var _blogDetailModel = new BlogDetailModel();
+            _blogDetailModel.Id = Id;
+            _blogDetailModel.Title = _dataSource["Title"];
+            _blogDetailModel.Body = _dataSource["Body"];
+            _blogDetailModel.Author = _dataSource["Author"];
+            _blogDetailModel.Date = _dataSource["Date"];
+            return View("~/Views/Blog/Detail.cshtml", _blogDetailModel);
         }
     }
 }
