@@ -44,8 +44,7 @@ namespace LearningSitecore.Feature.BasicContent.Controllers
 
         public static Expression<Func<SearchModel, bool>> GetSearchPredicate(string searchTerm = null)
         {
-            var predicate = PredicateBuilder.True<SearchModel>();
-            return predicate;
+            return PredicateBuilder.True<SearchModel>();
         }
 
 
